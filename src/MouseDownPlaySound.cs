@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MouseDownPlaySound : MonoBehaviour {
+
+	void OnMouseDown()
+    {
+        GetComponent<AudioSource>().Play();
+    }
+}
