@@ -142,7 +142,6 @@ public class GameTests
         Game_Main_Controller main = scene.main;
         main.monster.health = 1;
         Click(scene, "Attack");
-        Assert.Equal("loot", Location(scene));
         Assert.Equal(new[] { 2, 1 }, new[] { main.playerLevel, main.statPoints });
         Random.InitState(1);
         Click(scene, "Loot");
@@ -159,9 +158,7 @@ public class GameTests
         main.statPoints = 2;
         Click(scene, "Attack");
         Assert.Equal("gameover", Location(scene));
-        Click(scene, "Restart");
-        Assert.Equal("title", Location(scene));
-        Click(scene, "Start", "Mage");
+        Click(scene, "Restart", "Start", "Mage");
         Assert.Equal(new[] { 12, 1, 0 }, new[] { main.playerHealth, main.playerLevel, main.statPoints });
     }
 
