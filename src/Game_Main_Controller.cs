@@ -202,6 +202,7 @@ public class Game_Main_Controller : MonoBehaviour {
                 case "constitution": constitution++; break;
                 case "intelligence": intelligence++; break;
             }
+            UpdateStats();
         }
     }
 
