@@ -21,17 +21,15 @@ public class NextDialogOnClick : MonoBehaviour {
             isMouseDownOnButton = false;
             main.soundPlayer.GetComponent<AudioSource>().clip = main.buttonSound;
             main.soundPlayer.GetComponent<AudioSource>().Play();
-            Transform t = transform;
             Transform parent = transform.parent;
-            int count = parent.childCount;
-            for (int i = 0; i < count - 1; i++)
+            for (int i = 0; i < parent.childCount - 1; i++)
             {
-                if (parent.GetChild(i) == t)
+                if (parent.GetChild(i) == transform)
                 {
                     parent.GetChild(i + 1).gameObject.SetActive(true);
                 }
             }
-            t.gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 }
